@@ -228,15 +228,14 @@ public class ButtonController : MonoBehaviour
 			//stop
 			if (bt_Pause.isClick ) {
 				Debug.Log("+++ Update().bt_PauseClick");
-				pause = true;
-				pauseTime = unscaleTime;//游戏暂停时真实的时间；
 				bt_Pause.isClick = false;
-				// pause and pauseTime are already set before this return, so with pausing disabled
-				// (during the tutorial) the ad timer can still run although the game is not
-				// frozen.
+				// With pausing disabled (during the tutorial) nothing is paused, so the ad timer
+				// is started only after this return.
 				if (disablePause) {
 					return;	
 				}
+				pause = true;
+				pauseTime = unscaleTime;//游戏暂停时真实的时间；
 				Time.timeScale = 0;
 				norTime = 0;
 				exitPauseFlag = true;
@@ -527,11 +526,10 @@ public class ButtonController : MonoBehaviour
 			}
 		}
 		
-		// In state NONE, once the reStartEnter animation ends, the countdown starts at clip time 2
+		// In state START, once the reStartEnter animation ends, the countdown starts at clip time 2
 		// with countnum 2. Ticks sound again as the clip passes 3 and 4 seconds, so there are
-		// three beeps in total. This block also runs with no repair under way; it leaves the
-		// numbers showing and enters COUNT.
-		if ( repaireState == REPAIRESTATE.NONE&&repaireSence.animation.isPlaying ==false )
+		// three beeps in total. It leaves the numbers showing and enters COUNT.
+		if ( repaireState == REPAIRESTATE.START&&repaireSence.animation.isPlaying ==false )
 		{
 			repaireAnimiFlag = false;
 			nums.SetActiveRecursively(true);

@@ -59,7 +59,7 @@ public class CouseController : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void Update () {
+	protected void Update () {
 		// State 0 must be set from outside; the default -1 keeps the tutorial idle.
 		if(couseState == 0)
 		{

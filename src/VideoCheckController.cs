@@ -15,6 +15,7 @@ public class VideoCheckController : MonoBehaviour
 	
 	public void ResetUI(bool isSuccess)
 	{
+		this.isSuccess = isSuccess;
 		if(isSuccess)
 		{
 			successRoot.SetActiveRecursively(true);

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A garage car's wheels.
+/// </summary>
+public class WheelRotate : MonoBehaviour
+{
+}

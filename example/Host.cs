@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -19,12 +20,25 @@ public class Host
 		Engine.log = output;
 		Engine.Reset();
 		PlayerPrefs.Load(prefs);
+		// A fresh start, as Unity's script reload gives one: the game's static fields are cleared
+		// and run their initializers again, reading the saved data just loaded.
 		foreach (Type type in typeof(GlobalInf).Assembly.GetTypes())
 		{
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				if (!field.IsLiteral && !field.IsInitOnly && !type.ContainsGenericParameters)
+				{
+					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				}
+			}
 			if (type.TypeInitializer != null && !type.ContainsGenericParameters)
 			{
 				RuntimeHelpers.RunClassConstructor(type.TypeHandle);
-				type.TypeInitializer.Invoke(null, null);
+				DynamicMethod again = new DynamicMethod("Reinitialize", null, Type.EmptyTypes, type.Module, true);
+				ILGenerator il = again.GetILGenerator();
+				il.Emit(OpCodes.Call, type.TypeInitializer);
+				il.Emit(OpCodes.Ret);
+				again.Invoke(null, null);
 			}
 		}
 		GlobalInf.isTVMode = tv;
@@ -205,15 +219,28 @@ public class Host
 		{
 			return Member(type, null, parts[1]);
 		}
-		foreach (object target in Targets(Find(parts[0])))
+		object value = Find(parts[0]);
+		for (int i = 1; i < parts.Length; i++)
 		{
-			object value = Member(target.GetType(), target, parts[1]);
+			value = Member(value, parts[i]);
+		}
+		return value;
+	}
+
+	/// <summary>
+	/// A member of the object or, for a GameObject, of one of its components.
+	/// </summary>
+	static object Member(object target, string name)
+	{
+		foreach (object t in target is GameObject ? Targets((GameObject)target) : new object[] { target })
+		{
+			object value = Member(t.GetType(), t, name);
 			if (value != Missing.Value)
 			{
 				return value;
 			}
 		}
-		throw new Exception("no " + parts[1] + " on " + parts[0]);
+		throw new Exception("no " + name + " on " + target);
 	}
 
 	static object[] Targets(GameObject go)

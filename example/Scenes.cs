@@ -109,6 +109,15 @@ public static class Scenes
 		video.gameObject.SetActiveRecursively(false);
 		Row(menu.bt_Play, menu.bt_rate, menu.bt_Sale, menu.bt_Options, menu.bt_MoreGames);
 		Row(menu.exitGame.bt_No, menu.exitGame.bt_Yes, menu.exitGame.bt_MoreGame);
+		// The dialog sets its buttons' local positions, so each is kept at its own place by a
+		// parent standing there.
+		foreach (MyButton button in new MyButton[] { menu.exitGame.bt_Yes, menu.exitGame.bt_No, menu.exitGame.bt_MoreGame })
+		{
+			GameObject place = Child(button.gameObject.name + "Place", button.transform.parent);
+			place.transform.position = button.transform.position;
+			button.transform.parent = place.transform;
+			button.transform.localPosition = Vector3.zero;
+		}
 	}
 
 	static GameObject Course(CouseController course)

@@ -120,7 +120,7 @@ public class Host
 				Frames(1);
 				break;
 			case "axis":
-				Input.axes[w[1]] = Number(w[2]);
+				Input.axes[string.Join(" ", w[1..^1])] = Number(w[^1]);
 				break;
 			case "crash":
 				// The physics engine's trigger: the player car runs into traffic.

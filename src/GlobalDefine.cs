@@ -13,22 +13,52 @@ public class GlobalDefine
 	}
 }
 
-public enum ButtonState { Normal, Disable }
+public enum ButtonState
+{
+	Normal, Disable
+}
 
-public enum REPAIRESTATE { NONE, START, COUNT, EXIT }
+public enum REPAIRESTATE
+{
+	NONE, START, COUNT, EXIT
+}
 
-public enum LEVELUPSTATE { START, LVUPSTART, LVUPWAIT, COUNTDONE, NONE }
+public enum LEVELUPSTATE
+{
+	START, LVUPSTART, LVUPWAIT, COUNTDONE, NONE
+}
 
-public enum GAMEMODE { ONEWAY, TWO_WAY }
+public enum GAMEMODE
+{
+	ONEWAY, TWO_WAY
+}
 
-public enum VERTICALSTATE { NORMAL, ACCELERATE, BARKING }
+public enum VERTICALSTATE
+{
+	NORMAL, ACCELERATE, BARKING
+}
 
-public enum HORIZONTALSTATE { FORWARD, LEFT, RIGHT }
+public enum HORIZONTALSTATE
+{
+	FORWARD, LEFT, RIGHT
+}
 
-public enum FeatureViewPosType { MIDDLE }
+public enum FeatureViewPosType
+{
+	MIDDLE
+}
 
-public enum MENUSWITCHSTATE { NONE, VIDEOADS }
+public enum MENUSWITCHSTATE
+{
+	NONE, VIDEOADS
+}
 
-public enum PLAYER_CAR { CAR0 }
+public enum PLAYER_CAR
+{
+	CAR0
+}
 
-public enum AudioName { effect_BtnChooseLevel, effect_CountNum, effect_ConsumeMoney, effect_EndUI, effect_NewRecourd }
+public enum AudioName
+{
+	effect_BtnChooseLevel, effect_CountNum, effect_ConsumeMoney, effect_EndUI, effect_NewRecourd
+}

@@ -61,7 +61,7 @@ public class OptionController : MonoBehaviour
 		}
 	}
 
-	public void SetStyle(int style)
+	void SetStyle(int style)
 	{
 		GlobalInf.controlStyle = style;
 		PlayerPrefs.SetInt("controlStyle",style);

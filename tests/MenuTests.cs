@@ -75,16 +75,11 @@ public class MenuTests
 		Assert.Equal("1 2 3", p.Get("car1.unLock") + " " + p.Get("car1.colorIndex") + " " + p.Get("car1.speedLevel"));
 		Assert.Equal("car1", p.Get("PlayerCarList.car"));
 		Assert.Equal("car0", p.Get("PlayerCarList.preCar"));
-		Assert.Equal(PlayerCarList(p), p.Find("car1").transform.parent);
+		Assert.Equal(p.Find("PlayerCarList").transform, p.Find("car1").transform.parent);
 		p.Do("call PlayerCarList.RemovePlayerCarInfo", "wait 0.1");
 		Assert.Null(p.Find("car0"));
 		p.Do("call PlayerCarList.RemovePlayerCar", "wait 0.1");
 		Assert.Null(p.Find("car1"));
-	}
-
-	static Transform PlayerCarList(Play p)
-	{
-		return p.Find("PlayerCarList").transform;
 	}
 
 	[Fact]

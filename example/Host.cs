@@ -122,6 +122,9 @@ public class Host
 			case "axis":
 				Input.axes[string.Join(" ", w[1..^1])] = Number(w[^1]);
 				break;
+			case "tilt":
+				Input.acceleration = new Vector3(Number(w[1]), 0, 0);
+				break;
 			case "crash":
 				// The physics engine's trigger: the player car runs into traffic.
 				GameObject car = Find("PlayerCar");

@@ -35,7 +35,12 @@ public class CtrlPlayerCar : MonoBehaviour
 		}
 		speed = Mathf.MoveTowards(speed,target,accSpeed*Time.deltaTime);
 		float x = transform.localPosition.x;
-		if(hState == HORIZONTALSTATE.LEFT)
+		if(!GlobalInf.isTVMode && GlobalInf.controlStyle == 0)
+		{
+			// Pedals only: the phone's tilt steers.
+			x += Input.acceleration.x*sideSpeed*Time.deltaTime;
+		}
+		else if(hState == HORIZONTALSTATE.LEFT)
 		{
 			x -= sideSpeed*Time.deltaTime;
 		}

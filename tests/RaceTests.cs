@@ -145,6 +145,20 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void StyleZeroSteersByTiltAndStyleOneDoesNot()
+	{
+		Play p = Play.Race("FirstOpenGame=1 controlStyle=0");
+		p.Do("tilt -0.5", "wait 0.5");
+		float left = p.Find("PlayerCar").transform.position.x;
+		Assert.True(left < 0);
+		p.Do("tilt 0.5", "wait 0.5");
+		Assert.True(p.Find("PlayerCar").transform.position.x > left);
+		Play one = Play.Race("FirstOpenGame=1 controlStyle=1");
+		one.Do("tilt -0.5", "wait 0.5", "tilt 0.5", "wait 0.5");
+		Assert.Equal(0, one.Find("PlayerCar").transform.position.x);
+	}
+
+	[Fact]
 	public void CrashOpensTheRepairCountdownAndContinueTakes300()
 	{
 		Play p = Play.Race();

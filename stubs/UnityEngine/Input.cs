@@ -31,6 +31,10 @@ namespace UnityEngine
 		static HashSet<KeyCode> wasHeld = new HashSet<KeyCode>();
 		public static Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static List<Touch> touches = new List<Touch>();
+		/// <summary>
+		/// The device's tilt; zero until the host sets it.
+		/// </summary>
+		public static Vector3 acceleration;
 
 		public static bool GetKey(KeyCode key)
 		{
@@ -96,6 +100,7 @@ namespace UnityEngine
 			wasHeld.Clear();
 			axes.Clear();
 			touches.Clear();
+			acceleration = Vector3.zero;
 		}
 	}
 }

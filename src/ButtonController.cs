@@ -636,6 +636,16 @@ public class ButtonController : MonoBehaviour
 				repaireSence.SetActiveRecursively(false);
 			}
 		}
+		// Closing the repair offer declines the continue: the countdown ends and its time-out
+		// path above takes the repair screen away to the end screen.
+		if( bt_ContinueClose.isClick)
+		{
+			bt_ContinueClose.isClick = false;
+			if( repaireState == REPAIRESTATE.COUNT)
+			{
+				nums.animation["countNum"].enabled = false;
+			}
+		}
 		
 		if(!GlobalInf.isTVMode)
 		{

@@ -174,6 +174,10 @@ public class RaceTests
 		Assert.Equal("200", p.Saved("money"));
 		Assert.Equal("False", p.Get("PlayerCar.crashed"));
 		Assert.Equal("inactive", p.Get("repaireSence"));
+		Play closed = Play.Race();
+		closed.Do("crash", "wait 2.2", "tap bt_ContinueClose", "wait 1.5");
+		Assert.Equal("active", closed.Get("EndUI"));
+		Assert.Equal("500", closed.Get("GlobalInf.money"));
 	}
 
 	[Fact]

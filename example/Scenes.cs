@@ -110,11 +110,14 @@ public static class Scenes
 		Row(menu.bt_Play, menu.bt_rate, menu.bt_Sale, menu.bt_Options, menu.bt_MoreGames);
 		Row(menu.exitGame.bt_No, menu.exitGame.bt_Yes, menu.exitGame.bt_MoreGame);
 		// The dialog sets its buttons' local positions, so each is kept at its own place by a
-		// parent standing there.
-		foreach (MyButton button in new MyButton[] { menu.exitGame.bt_Yes, menu.exitGame.bt_No, menu.exitGame.bt_MoreGame })
+		// parent standing there: below the grid, 200 px apart in the gamepad's order, so that no
+		// two overlap in the normal, small-ad or TV layout.
+		MyButton[] exitButtons = { menu.exitGame.bt_No, menu.exitGame.bt_Yes, menu.exitGame.bt_MoreGame };
+		for (int i = 0; i < exitButtons.Length; i++)
 		{
+			MyButton button = exitButtons[i];
 			GameObject place = Child(button.gameObject.name + "Place", button.transform.parent);
-			place.transform.position = button.transform.position;
+			place.transform.position = new Vector3((200 + 200 * i) / 960f, 300 / 640f, 0);
 			button.transform.parent = place.transform;
 			button.transform.localPosition = Vector3.zero;
 		}

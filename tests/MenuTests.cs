@@ -33,6 +33,8 @@ public class MenuTests
 		Assert.Equal("inactive", p.Get("buttom"));
 		Assert.Equal(0.6f, p.Find("word").transform.localPosition.y);
 		Assert.Equal("exitGame", p.Get("Platform.exitGame"));
+		Assert.DoesNotContain("platform: showMoreGames", p.Do("tap bt_No", "wait 0.1"));
+		Assert.Equal("inactive", p.Get("ExitGameController"));
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): keys, axes and touches, which the host sets.
+// Stand-in for the Unity engine (UnityEngine): keys, axes, touches and the tilt, which the host sets.
 // A key's down/up and a touch's phase last one frame.
 using System.Collections.Generic;
 

@@ -54,6 +54,7 @@ public class ChooseLevelCamMove : MonoBehaviour {
 			lerpPercent += Time.deltaTime * 2;
 			if(lerpPercent >= 1)
 			{
+				cam.transform.position = target;
 				lerpCam = false;
 			}
 		}
@@ -149,6 +150,6 @@ public class ChooseLevelCamMove : MonoBehaviour {
 				posX = 2.925438f;
 			}
 		}
-		transform.localPosition = new Vector3(posX,transform.position.y, posY);
+		transform.localPosition = new Vector3(posX,transform.localPosition.y, posY);
 	}
 }

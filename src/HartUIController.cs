@@ -87,7 +87,7 @@ public class HartUIController : MonoBehaviour {
 		   {
 		     harts[i].SetActiveRecursively(false);	
 		   }
-	   }else if(GlobalInf.hart - preHart == 1)
+	   }else if(GlobalInf.hart - preHart >= 1)
 	   {
 	   		hartLine0.SetActiveRecursively(true);	
 		    hartLine1.SetActiveRecursively(false);
@@ -97,10 +97,10 @@ public class HartUIController : MonoBehaviour {
 	   if(GlobalInf.hart == 0)
 	   {
 		  // 600-second refill: e.g. 75 s elapsed gives 525, shown as "08" min and "45" sec;
-		  // minutes get a leading zero unconditionally.
+		  // minutes below 10 get a leading zero, as seconds do.
 		  int time = 600 - Platform.getRemainHartTime();
 		  
-		  hartMin.text = "0" + time/60;
+		  hartMin.text = (time/60 < 10 ? "0" : "") + time/60;
 		  if(time%60 < 10)
 		  {
 			hartSec.text = "0" + time%60;

@@ -32,15 +32,17 @@ public class LineSwipe : MonoBehaviour {
 		    vertical.transform.position += verticalSpeed * Time.deltaTime;
 		
 		 
-		    // Reverses direction at the map edges; a line can overshoot slightly for one frame
-		    // before turning back.
+		    // Reverses direction at the map edges; a line that steps past an edge is stepped back
+		    // inside at once, so it turns back whatever the next frame's time.
 		    if(horizontal.transform.localPosition.z < -26.15924f || horizontal.transform.localPosition.z > 27.15431f)
 		    {
 			   horizontalSpeed *= -1;
+			   horizontal.transform.position += horizontalSpeed * Time.deltaTime;
 		    } 
 		    if(vertical.transform.localPosition.x < -41.69223f || vertical.transform.localPosition.x > 46.36375f)
 		    {
 			   verticalSpeed *= -1;
+			   vertical.transform.position += verticalSpeed * Time.deltaTime;
 		    } 
 		}else{
 			// When locked, both lines slide onto the chosen level over about half a second.

@@ -96,6 +96,12 @@ public class MenuTests
 		Assert.True(p.Number("ChooseLevelCamMove.speedx") < speed);
 		p.Do("drag 2000 -2000", "wait 2");
 		Assert.Equal("(2.925, 0, -1.05)", p.Get("ChooseLevelCamMove.transform"));
+		// Under a raised parent the map keeps its own height while it moves.
+		GameObject raised = new GameObject("raised");
+		raised.transform.position = new Vector3(0, 2, 0);
+		p.Find("ChooseLevelCamMove").transform.parent = raised.transform;
+		p.Do("drag -100 0", "wait 0.2");
+		Assert.Equal(0, p.Find("ChooseLevelCamMove").transform.localPosition.y);
 	}
 
 	[Fact]

@@ -206,6 +206,11 @@ public class ResultsTests
 		Assert.Equal("active", p.Get("hart0"));
 		Assert.Equal("inactive", p.Get("hart1"));
 		Assert.Equal("inactive", p.Get("hartCountObj"));
+		// Back after 20 minutes in the background: two hearts come back in one frame.
+		Time.realtimeSinceStartup += 1200;
+		p.Do("wait 0.1");
+		Assert.Equal("3", p.Get("GlobalInf.hart"));
+		Assert.Equal("active", p.Get("hart2"));
 	}
 
 	[Fact]

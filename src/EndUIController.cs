@@ -89,7 +89,7 @@ public class EndUIController : MonoBehaviour {
 		scores = 0;
 		preExp = GlobalInf.exp;
 		// Experience is a tenth of the score, for example a score of 4,567 gives 456.
-		getExp = (int)(LevelController.score / 10);
+		getExp = LevelController.score / 10;
 		countPercent = 0;
 		CountScorce();
 		
@@ -152,9 +152,9 @@ public class EndUIController : MonoBehaviour {
 		
 		if(GlobalInf.game_Mode == GAMEMODE.ONEWAY)
 		{
-			if((int)LevelController.score > GlobalInf.highestScore[GlobalInf.choosedLevel])
+			if(LevelController.score > GlobalInf.highestScore[GlobalInf.choosedLevel])
 			{
-				GlobalInf.highestScore[GlobalInf.choosedLevel] = (int)LevelController.score;
+				GlobalInf.highestScore[GlobalInf.choosedLevel] = LevelController.score;
 				StoreDate.SetHighestScore();
 				newRecordFlag = true;
 			}
@@ -166,9 +166,9 @@ public class EndUIController : MonoBehaviour {
 		else
 		if(GlobalInf.game_Mode == GAMEMODE.TWO_WAY)
 		{
-			if((int)LevelController.score > GlobalInf.highestScore2[GlobalInf.choosedLevel])
+			if(LevelController.score > GlobalInf.highestScore2[GlobalInf.choosedLevel])
 			{
-				GlobalInf.highestScore2[GlobalInf.choosedLevel] = (int)LevelController.score;
+				GlobalInf.highestScore2[GlobalInf.choosedLevel] = LevelController.score;
 				StoreDate.SetHighestScore2();
 				newRecordFlag = true;
 			}
@@ -291,7 +291,7 @@ public class EndUIController : MonoBehaviour {
 		{
 			AudioController.stopSound(AudioName.effect_EndUI);
 			endUI.SetActiveRecursively(false);
-			GameObject obj = (GameObject)GameObject.Instantiate(Resources.Load(lvUpSource)) as GameObject;
+			GameObject obj = GameObject.Instantiate(Resources.Load(lvUpSource)) as GameObject;
 
 			lvUpCtl = obj.GetComponent<LevelUpUIController>();
 			if(!GlobalInf.isTVMode)
@@ -366,7 +366,7 @@ public class EndUIController : MonoBehaviour {
 			{
 				moneyUI.gameObject.SetActiveRecursively(false);
 			}
-			scores = (int)LevelController.score;
+			scores = LevelController.score;
 			tpMoney = totalBonusNum;
 			SetVal();
 			if(lvUpFlag)
@@ -488,8 +488,8 @@ public class EndUIController : MonoBehaviour {
 				{
 					
 					DisableBtn();
-					GameObject obj1 = (GameObject)GameObject.Instantiate(Resources.Load(hartSource)) as GameObject;
-					hartController = obj1.GetComponent<BuyHartController>();
+					GameObject obj = GameObject.Instantiate(Resources.Load(hartSource)) as GameObject;
+					hartController = obj.GetComponent<BuyHartController>();
 					hartController.gameObject.SetActiveRecursively(true);
 					hartController.blackPix_hart = blackPix_hart;
 					hartController.blackPix_hart.SetActiveRecursively(true);
@@ -527,7 +527,7 @@ public class EndUIController : MonoBehaviour {
 			{
 				bt_addHart.isClick = false;
 				DisableBtn();
-				GameObject obj = (GameObject)GameObject.Instantiate(Resources.Load(hartSource)) as GameObject;
+				GameObject obj = GameObject.Instantiate(Resources.Load(hartSource)) as GameObject;
 				hartController = obj.GetComponent<BuyHartController>();
 				hartController.gameObject.SetActiveRecursively(true);
 				hartController.blackPix_hart = blackPix_hart;
@@ -547,7 +547,7 @@ public class EndUIController : MonoBehaviour {
 				DisableBtn();
 				bt_addMoney.isClick = false;
 				blackPix_hart.SetActiveRecursively(true);
-				GameObject obj = (GameObject)GameObject.Instantiate(Resources.Load("UI/PaySence")) as GameObject;
+				GameObject obj = GameObject.Instantiate(Resources.Load("UI/PaySence")) as GameObject;
 				PaySenceController ctl = obj.GetComponent<PaySenceController>();
 				ctl.gameObject.SetActiveRecursively(true);
 				ctl.inGame = true;

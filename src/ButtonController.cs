@@ -816,15 +816,15 @@ public class ButtonController : MonoBehaviour
 			if(LevelController.levelN==0)
 			{
 				// Level 0 is not clamped, unlike the other branches.
-				littleCarMovePro = (float)LevelController.sumDistance/(float)LevelController.levelDistance[LevelController.levelN];
+				littleCarMovePro = LevelController.sumDistance/LevelController.levelDistance[LevelController.levelN];
 			}
 			else if(LevelController.levelN<7)
 			{
-				littleCarMovePro = Mathf.Clamp01(((float)LevelController.sumDistance-(float)LevelController.levelDistance[LevelController.levelN-1])/((float)LevelController.levelDistance[LevelController.levelN]-(float)LevelController.levelDistance[LevelController.levelN-1]));
+				littleCarMovePro = Mathf.Clamp01((LevelController.sumDistance-LevelController.levelDistance[LevelController.levelN-1])/(LevelController.levelDistance[LevelController.levelN]-LevelController.levelDistance[LevelController.levelN-1]));
 			}
 			else
 			{
-				littleCarMovePro = Mathf.Clamp01((float)LevelController.sumDistance/5000.0f -(int)LevelController.sumDistance/5000);
+				littleCarMovePro = Mathf.Clamp01(LevelController.sumDistance/5000.0f -(int)LevelController.sumDistance/5000);
 			}
 			if(littleCarMovePro>0.99f)
 			{

@@ -66,8 +66,8 @@ public class ChooseLevelCamMove : MonoBehaviour {
 		}
 		if(Input.touchCount > 0)
 		{
-			Touch totalTouch = Input.GetTouch(0);
-			if(totalTouch.phase == TouchPhase.Moved)
+			Touch touch = Input.GetTouch(0);
+			if(touch.phase == TouchPhase.Moved)
 			{
 				prePosX = posX;
 				prePosY = posY;
@@ -112,13 +112,13 @@ public class ChooseLevelCamMove : MonoBehaviour {
 			speedx -= speedx / 20;
 		    speedy -= speedy / 20;
 		}
-	   doRotate();
+	   doMove();
 	}
 	
 	/// <summary>
 	/// Clamps to map bounds, wider along X on small phones, then moves along local X and Z.
 	/// </summary>
-	void doRotate()
+	void doMove()
 	{
 		if(posY > 1.405113f)
 		{

@@ -10,23 +10,20 @@ public class GameButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if(Input.touchCount == 0)
 		{
-			if(Input.touchCount == 0)
+			inBtn = false;
+			return;
+		}
+		for(int i = 0; i < Input.touchCount;i ++)
+		{
+			if(TouchInTheBtn(Input.GetTouch(i).position))
 			{
-				inBtn = false;
+				inBtn = true;
 				return;
 			}
-			for(int i = 0; i < Input.touchCount;i ++)
-			{
-				if(TouchInTheBtn(Input.GetTouch(i).position))
-				{
-					inBtn = true;
-					return;
-				}
-				else
-				inBtn = false;
-			}
-			
+			else
+			inBtn = false;
 		}
 	}
 	public bool TouchInTheBtn(Vector2 t)

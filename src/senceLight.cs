@@ -11,9 +11,9 @@ public class senceLight : MonoBehaviour {
 	/// in sync.
 	/// </summary>
 	void Awake () { 
-		float time = Random.Range(0.0f, 4.99f);
-		float time1 = Random.Range(0.0f, 4.99f);
-		InvokeRepeating("PlayAnimi",time1,time);
+		float period = Random.Range(0.0f, 4.99f);
+		float delay = Random.Range(0.0f, 4.99f);
+		InvokeRepeating("PlayAnimi",delay,period);
 	}
 	
 	void Update () {}

@@ -127,8 +127,7 @@ public class Host
 				break;
 			case "crash":
 				// The physics engine's trigger: the player car runs into traffic.
-				GameObject car = Find("PlayerCar");
-				Engine.Send(car, "OnTriggerEnter", Find("traffic").GetComponent<Collider>());
+				Engine.Send(Find("PlayerCar"), "OnTriggerEnter", Find("traffic").GetComponent<Collider>());
 				break;
 			case "video":
 				AdVedioCallBack.Instance.onVideoComplete();
